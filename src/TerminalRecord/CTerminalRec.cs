@@ -10,7 +10,7 @@ namespace TerminalRecord
     /// Wraps a 256-byte terminal record. Request and response fields share overlapping offsets, so
     /// one record holds one layout at a time.
     /// </summary>
-    class CTerminalRec
+    public class CTerminalRec
     {
 
         private byte[] trec;

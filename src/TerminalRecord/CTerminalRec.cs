@@ -31,8 +31,8 @@ namespace TerminalRecord
             trec = new byte[256];
             for (i=0; i<256; i++)
             {
-                // Unset fields read back as spaces, not as empty strings, because GetString stops
-                // only at NUL.
+                // Unset fields read back as empty strings, because GetString trims trailing
+                // spaces.
                 trec[i] = 32;  // Set to spaces
             }
 
@@ -55,7 +55,7 @@ namespace TerminalRecord
             if (i == 0) return "";
             
             string s = encTr.GetString(trec, nStart, i);
-            s.TrimEnd();
+            s = s.TrimEnd();
             return s;
         }
 
@@ -149,7 +149,7 @@ namespace TerminalRecord
         /// </summary>
         public decimal Req_GetDecimalGratuityAmt()
         {
-            string sAmt = this.GetString(171, 8);
+            string sAmt = this.GetString(172, 8);
             if (sAmt == null) return 0;
             if (sAmt.Length < 3) return 0;
             // Drops the decimal-point character. For example, "00012.34" becomes "0001234", which
@@ -332,6 +332,9 @@ namespace TerminalRecord
 
         public void Req_PutPinPadKsn(byte[] ppk)
         {
+            // Cut at 16 bytes and NUL-padded, like PutString.
+            Array.Clear(trec, 129, 16);
+            Array.Copy(ppk, 0, trec, 129, Math.Min(ppk.Length, 16));
         }
 
         public string Req_GetPinPadKsn()

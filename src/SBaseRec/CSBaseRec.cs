@@ -8,11 +8,7 @@ namespace SBaseRec
     /// </summary>
     public class CSBaseRec
     {
-        /// <summary>
-        /// Static, so every instance shares one buffer, and constructing any instance replaces it
-        /// for all of them.
-        /// </summary>
-        static byte[] sbrec;
+        byte[] sbrec;
         string s;
 
         public CSBaseRec(byte[] sb)
@@ -79,7 +75,7 @@ namespace SBaseRec
         public string GetAlpha12(int n)
         {
 
-            int i, len = 19;
+            int i, len = 18;
 
             if ((n > len) || (n < 0)) 
             {

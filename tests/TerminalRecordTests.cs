@@ -100,7 +100,17 @@ namespace Tests
             Assert.Equal(0m, tr.Req_GetMoneyBack());
             Assert.Equal(0m, tr.Req_GetDecimalGratuityAmt());
             Assert.Equal('\0', tr.Req_GetAuthorizationType());
+            Assert.Equal('\0', tr.Req_GetCashOutFlag());
             Assert.Equal("", tr.Req_GetAccountNumber());
+        }
+
+        [Fact]
+        public void AmountReadsAllNineCharacters()
+        {
+            CTerminalRec tr = new CTerminalRec();
+            tr.Req_PutAmount("000123.45");
+            Assert.Equal("000123.45", tr.Req_GetAmount());
+            Assert.Equal(123.45m, tr.Req_GetDecimalAmount());
         }
 
         [Fact]

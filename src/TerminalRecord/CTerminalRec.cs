@@ -237,7 +237,7 @@ namespace TerminalRecord
 
         public string Req_GetAmount()
         {
-            string s = GetString(97, 8);
+            string s = GetString(97, 9);
             return s;
         }
 
@@ -246,7 +246,7 @@ namespace TerminalRecord
         /// </summary>
         public decimal Req_GetDecimalAmount()
         {
-            string sAmt = this.GetString(97, 8);
+            string sAmt = this.GetString(97, 9);
             if (sAmt.Length < 3) return 0;
             // A '-' becomes a space, which long.Parse accepts as leading white space, so the
             // result is never negative.
@@ -325,6 +325,8 @@ namespace TerminalRecord
         public char Req_GetCashOutFlag()
         {
             string s = GetString(128, 1);
+            // An empty field returns '\0'.
+            if (s == "") return '\0';
             char[] c = new char[1];
             c = s.ToCharArray(0, 1);
             return c[0];

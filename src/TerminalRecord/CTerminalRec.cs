@@ -18,8 +18,7 @@ namespace TerminalRecord
         public CTerminalRec(byte[] tr)
         {
 
-            trec = new byte[256];
-            // The caller's array is used directly and the new allocation is discarded.
+            // The caller's array is used directly.
             trec = tr;
 
        }
@@ -50,13 +49,11 @@ namespace TerminalRecord
  
             // A field ends at its first NUL byte or at nLength, whichever comes first.
             for (i = 0; i < nLength; i++)
-                if (trec[nStart + i] == (byte)'\0') break;
+                if (trec[nStart + i] == '\0') break;
             // A field whose first byte is NUL reads as an empty string.
             if (i == 0) return "";
             
-            string s = encTr.GetString(trec, nStart, i);
-            s = s.TrimEnd();
-            return s;
+            return encTr.GetString(trec, nStart, i).TrimEnd();
         }
 
         public void PutString(string ss, int nStart, int nLength)
@@ -78,7 +75,7 @@ namespace TerminalRecord
 
         public int GetMessageType()
         {
-        return (int)trec[24];
+        return trec[24];
         }
 
  
@@ -91,15 +88,13 @@ namespace TerminalRecord
 
         public int GetMessageStatus()
         {
-            return (int)trec[22];
+            return trec[22];
         }
 
         public int GetTerminalNumber()
         {
             // The three digits at offsets 2-4 are written by PutTerminalNumber.
-            string s = this.GetString(2,3);
-            int t = Int32.Parse(s);
-            return t;
+            return Int32.Parse(this.GetString(2,3));
 
         }
 
@@ -125,7 +120,7 @@ namespace TerminalRecord
             a = 0;
             for (i = 0; i < 4; i++)
             {
-                a = (a << 8) + (int)trec[254 - i];
+                a = (a << 8) + trec[254 - i];
             }
 
             return a;
@@ -156,10 +151,7 @@ namespace TerminalRecord
             // gives 12.34.
             string sAmtpr = sAmt.Substring(0, sAmt.Length - 3) + sAmt.Substring(sAmt.Length - 2, 2);
             long lAmount = long.Parse(sAmtpr);
-            decimal dAmount = new decimal();
-            decimal dConstant = 100;
-            dAmount = lAmount;
-            return dAmount / dConstant;
+            return lAmount / 100m;
         }
 
         public void Req_PutUCType(int n)
@@ -169,7 +161,7 @@ namespace TerminalRecord
 
         public int Req_GetUCType()
         {
-            return (int)trec[24];
+            return trec[24];
         }
 
         public void Req_PutCardUse(bool b)
@@ -237,8 +229,7 @@ namespace TerminalRecord
 
         public string Req_GetAmount()
         {
-            string s = GetString(97, 9);
-            return s;
+            return GetString(97, 9);
         }
 
         /// <summary>
@@ -255,10 +246,7 @@ namespace TerminalRecord
             // three characters give 0.
             string sAmtpr = sAMount.Substring(0, sAMount.Length - 3) + sAMount.Substring(sAMount.Length - 2, 2);
             long lAmount = long.Parse(sAmtpr);
-            decimal dAmount = new decimal();
-            decimal dConstant = 100;
-            dAmount = lAmount;
-            return dAmount / dConstant;
+            return lAmount / 100m;
         }
 
         public void Req_PutAuthorizationCode(string AuthCode)
@@ -311,9 +299,7 @@ namespace TerminalRecord
             string s = GetString(127, 1);
             // An empty field returns '\0'.
             if (s == "") return '\0';
-            char[] c = new char[1];
-            c = s.ToCharArray(0, 1);
-            return c[0];
+            return s[0];
         }
 
         public void Req_PutCashOutFlag(char t)
@@ -327,9 +313,7 @@ namespace TerminalRecord
             string s = GetString(128, 1);
             // An empty field returns '\0'.
             if (s == "") return '\0';
-            char[] c = new char[1];
-            c = s.ToCharArray(0, 1);
-            return c[0];
+            return s[0];
         }
 
         public void Req_PutPinPadKsn(byte[] ppk)
@@ -364,10 +348,7 @@ namespace TerminalRecord
             string sAMount = sAmt.Replace('-', ' ');
             string sAmtpr = sAMount.Substring(0, sAMount.Length - 3) + sAMount.Substring(sAMount.Length - 2, 2);
             long lAmount = long.Parse(sAmtpr);
-            decimal dAmount = new decimal();
-            decimal dConstant = 100;
-            dAmount = lAmount;
-            return dAmount / dConstant;
+            return lAmount / 100m;
         }
 
         public string Req_GetZipCode()
@@ -400,9 +381,7 @@ namespace TerminalRecord
 
         public int Rsp_GetUCtype()
         {
-            byte type;
-            type = trec[24];
-            return (int)type;
+            return trec[24];
         }
 
         /// <summary>

@@ -13,8 +13,7 @@ namespace SBaseRec
 
         public CSBaseRec(byte[] sb)
         {
-            sbrec = new byte[256];
-            // The caller's array is used directly and the 256-byte allocation above is discarded.
+            // The caller's array is used directly.
             sbrec = sb;
 
         }
@@ -42,7 +41,7 @@ namespace SBaseRec
         public void PutIndex(string ss)
         {
             int i;
-            char[] c = new Char[24];
+            char[] c;
             string S=ss;
             // Pads with spaces to exactly 24 characters, and longer input is cut at 24.
             S = S.PadRight(24, ' ');

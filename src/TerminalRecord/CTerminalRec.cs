@@ -241,10 +241,10 @@ namespace TerminalRecord
             if (sAmt.Length < 3) return 0;
             // A '-' becomes a space, which long.Parse accepts as leading white space, so the
             // result is never negative.
-            string sAMount = sAmt.Replace('-', ' ');
+            string sAmount = sAmt.Replace('-', ' ');
             // For example, "00012.34" becomes "0001234", which is 1234 / 100 = 12.34. Fewer than
             // three characters give 0.
-            string sAmtpr = sAMount.Substring(0, sAMount.Length - 3) + sAMount.Substring(sAMount.Length - 2, 2);
+            string sAmtpr = sAmount.Substring(0, sAmount.Length - 3) + sAmount.Substring(sAmount.Length - 2, 2);
             long lAmount = long.Parse(sAmtpr);
             return lAmount / 100m;
         }
@@ -345,8 +345,8 @@ namespace TerminalRecord
         {
             string sAmt = this.GetString(164, 8);
             if (sAmt.Length < 3) return 0;
-            string sAMount = sAmt.Replace('-', ' ');
-            string sAmtpr = sAMount.Substring(0, sAMount.Length - 3) + sAMount.Substring(sAMount.Length - 2, 2);
+            string sAmount = sAmt.Replace('-', ' ');
+            string sAmtpr = sAmount.Substring(0, sAmount.Length - 3) + sAmount.Substring(sAmount.Length - 2, 2);
             long lAmount = long.Parse(sAmtpr);
             return lAmount / 100m;
         }

@@ -56,9 +56,9 @@ namespace SBaseRec
         public string GetAlpha24(int n) 
         {
 
-            int i, len = 8;
+            int i, nLast = 8;
             // Valid slots are 0-8. Slot 8 ends at byte 239.
-            if ((n > len) || (n < 0)) return "";
+            if ((n > nLast) || (n < 0)) return "";
             s = "";
             for (i = 0; i < 24; i++)
             {
@@ -74,9 +74,9 @@ namespace SBaseRec
         public string GetAlpha12(int n)
         {
 
-            int i, len = 18;
+            int i, nLast = 18;
 
-            if ((n > len) || (n < 0)) 
+            if ((n > nLast) || (n < 0)) 
             {
                 return "";
             }   
